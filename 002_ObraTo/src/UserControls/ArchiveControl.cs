@@ -8,7 +8,6 @@
  * labels. A CancellationTokenSource shared with the Cancel button lets the user stop the run, and
  * the outcome is reported through the ArchiveCancelled and ArchiveCompleted events.
  */
-using ObraTo.Extensions;
 using ObraTo.GenericClasses;
 using ObraTo.NormalizedClasses;
 using ObraTo.Services;
@@ -146,7 +145,7 @@ namespace ObraTo.UserControls
 
             // Validation comes before PrepareArchiveServices, so a refused folder or a declined
             // deletion leaves the service's table untouched.
-            if (!ValidateSelectedArchiveOption(selectedArchiveOption)) return;
+            if (!ValidateSelectedArchiveOption(selectedArchiveOption, dataTable.Rows.Count)) return;
             if (!PrepareArchiveServices(dataTable)) return;
 
             SetControlsToStartDownloading();
@@ -201,7 +200,7 @@ namespace ObraTo.UserControls
             SetControlsToStopDownloading();
         }
 
-        private bool ValidateSelectedArchiveOption(SelectedArchiveOption selectedArchiveOption)
+        private bool ValidateSelectedArchiveOption(SelectedArchiveOption selectedArchiveOption, int documentCount)
         {
             switch (selectedArchiveOption)
             {
@@ -216,10 +215,10 @@ namespace ObraTo.UserControls
                     }
                     break;
                 case SelectedArchiveOption.Delete:
-                    // The count in the prompt is read from the service before
-                    // PrepareArchiveServices assigns this run's table. YesNo buttons return only
-                    // Yes or No.
-                    var dialogResult = MessageBox.Show($"You are about to permanently delete {_archiveServices.TotalDocumentsToArchive} documents. This action is irreversable! Do you wish to proceed?", "Confirm Deletion", MessageBoxButtons.YesNo);
+                    // The count in the prompt is that of this run's table, which
+                    // PrepareArchiveServices hands to the service only after this check. YesNo
+                    // buttons return only Yes or No.
+                    var dialogResult = MessageBox.Show($"You are about to permanently delete {documentCount} documents. This action is irreversable! Do you wish to proceed?", "Confirm Deletion", MessageBoxButtons.YesNo);
                     if (dialogResult == DialogResult.No) return false;
                     break;
                 default:
@@ -450,5 +449,27 @@ namespace ObraTo.UserControls
             // in ValidateAndSetDownloadFolder.
             btnStart.Enabled = true;
         }
+    }
+
+    public enum SelectedArchiveOption
+    {
+        Download,
+        Delete
+    }
+
+    public class ArchiveStartRequestedEventArgs : EventArgs
+    {
+        public SelectedArchiveOption SelectedArchiveOption { get; set; }
+    }
+
+    public class ArchiveCompletedEventArgs : EventArgs
+    {
+        public SelectedArchiveOption SelectedArchiveOption { get; set; }
+        public string DownloadFolder { get; set; }
+    }
+
+    public class DownloadRecordChangedEventArgs : EventArgs
+    {
+        public int DownloadRecord { get; set; }
     }
 }

@@ -271,4 +271,10 @@ namespace ObraTo.UserControls
         }
         public IndexField SortIndex { get; set; }
     }
+
+    public enum SelectedSearchMethod
+    {
+        IndexSearch,
+        ReferenceFile
+    }
 }

@@ -15,7 +15,7 @@ using log4net;
 
 namespace ObraTo.UserControls
 {
-    public class SearchResultsControl : UserControl
+    public partial class SearchResultsControl : UserControl
     {
         private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod()?.DeclaringType?.Name);
         private DataTable _dataTable;

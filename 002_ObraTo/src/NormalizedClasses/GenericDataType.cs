@@ -1,0 +1,10 @@
+namespace ObraTo.NormalizedClasses
+{
+    public enum GenericDataType
+    {
+        Textual,
+        Numeric,
+        DateTime,
+        Invalid
+    }
+}

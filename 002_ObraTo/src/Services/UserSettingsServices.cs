@@ -1,0 +1,80 @@
+/*
+ * Keeps UserSettings per user as XML in an ObraTo folder under the local application-data folder.
+ * The constructor creates the folder and loads the file; a missing or unreadable file gives the
+ * default settings, and a folder that cannot be created leaves the configuration invalid, so
+ * nothing is saved.
+ */
+using System;
+using System.IO;
+using System.Reflection;
+using System.Xml.Serialization;
+using log4net;
+
+namespace ObraTo.Services
+{
+    public class UserSettingsServices : IUserSettingsServices
+    {
+        private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod()?.DeclaringType?.Name);
+
+        private const string SettingsFileName = "UserSettings.xml";
+
+        private static readonly XmlSerializer Serializer = new XmlSerializer(typeof(UserSettings));
+
+        public UserSettingsServices()
+        {
+            UserSettings = new UserSettings();
+            ConfigFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ObraTo");
+
+            try
+            {
+                Directory.CreateDirectory(ConfigFolder);
+                ConfigurationIsValid = true;
+            }
+            catch (Exception e)
+            {
+                Log.Debug($"Unable to create the settings folder '{ConfigFolder}'", e);
+                return;
+            }
+
+            var settingsFilePath = Path.Combine(ConfigFolder, SettingsFileName);
+            if (!File.Exists(settingsFilePath)) return;
+
+            try
+            {
+                using (var stream = File.OpenRead(settingsFilePath))
+                {
+                    UserSettings = (UserSettings)Serializer.Deserialize(stream);
+                }
+            }
+            catch (Exception e)
+            {
+                Log.Debug($"Unable to read the settings file '{settingsFilePath}'", e);
+            }
+        }
+
+        public UserSettings UserSettings { get; private set; }
+
+        public string ConfigFolder { get; }
+
+        public bool ConfigurationIsValid { get; }
+
+        public void Save()
+        {
+            if (!ConfigurationIsValid) return;
+
+            var settingsFilePath = Path.Combine(ConfigFolder, SettingsFileName);
+            try
+            {
+                using (var stream = File.Create(settingsFilePath))
+                {
+                    Serializer.Serialize(stream, UserSettings);
+                }
+            }
+            catch (Exception e)
+            {
+                Log.Warn($"Unable to save the settings file '{settingsFilePath}'");
+                Log.Debug(e);
+            }
+        }
+    }
+}
