@@ -142,14 +142,14 @@ namespace ObraTo.Services
                 using (var streamReader = new StreamReader(filePath))
                 using (var csvReader = new CsvReader(streamReader, csvConfiguration))
                 {
-                    // ReadHeader takes the header from the record already read, so this first Read
-                    // must come before it.
-                    csvReader.Read();
                     // Stays at column 0 when there is no header row.
                     var keyColumnNumber = 0;
 
                     if (hasHeaderRow)
                     {
+                        // ReadHeader takes the header from the record already read, so this first
+                        // Read must come before it; without a header the first record is an ID.
+                        csvReader.Read();
                         csvReader.ReadHeader();
 
                         if (csvReader.HeaderRecord == null)
