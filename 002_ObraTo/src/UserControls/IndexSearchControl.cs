@@ -76,7 +76,9 @@ namespace ObraTo.UserControls
         /// </summary>
         public bool LoadIndexes()
         {
-            var response = _indexSearchServices.GetIndexFields();
+            // The fields are fetched on a worker thread: under Mono, a WCF call made on the UI
+            // thread can wait on work it posts back to that same thread, and never return.
+            var response = Task.Run(() => _indexSearchServices.GetIndexFields()).Result;
             if (!response.IsSuccessful) return false;
 
             IndexFields = response.Result;
