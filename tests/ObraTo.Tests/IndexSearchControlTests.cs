@@ -117,5 +117,20 @@ namespace ObraTo.Tests
             Assert.True(Row<DateIndexSearchControl>().Checked);
             Assert.Equal(0, raised);
         }
+
+        [Fact]
+        public void ClearingEmptiesEveryRowAndLoadingAgainReplacesTheRows()
+        {
+            Row<TextualIndexSearchControl>().ValueText = "a";
+            Row<NumericIndexSearchControl>().ValueText = "1";
+            Row<DateIndexSearchControl>().EndDateSelected = true;
+            Row<StructuredIndexSearchControl>().LayoutPanel.Controls.OfType<ComboBox>().Single().SelectedIndex = 1;
+
+            _control.ClearIndexSearchFields();
+            Assert.Empty(_control.GetSearchParameters());
+
+            Assert.True(_control.LoadIndexes());
+            Assert.Equal(4, _control.Controls.OfType<BaseIndexSearchControl>().Count());
+        }
     }
 }

@@ -48,7 +48,9 @@ namespace ObraTo.Tests
             var stopwatch = Stopwatch.StartNew();
             while (!condition())
             {
-                if (stopwatch.ElapsedMilliseconds > 30000) throw new TimeoutException();
+                if (stopwatch.ElapsedMilliseconds > 30000)
+                    throw new TimeoutException(string.Join(Environment.NewLine, Application.OpenForms.Cast<Form>()
+                        .Select(form => $"{form.Name}: {form.Controls.Find("rtbMessages", true).FirstOrDefault()?.Text}")));
                 Application.DoEvents();
                 while (Context.Posted.TryDequeue(out var continuation)) continuation();
                 Thread.Sleep(10);
@@ -195,7 +197,7 @@ namespace ObraTo.Tests
             var timer = new System.Windows.Forms.Timer {Interval = 100};
             timer.Tick += (_, _) =>
             {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
                 if (box == null) return;
                 timer.Stop();
                 prompt = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(box) as string;

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using log4net;
@@ -76,9 +77,19 @@ namespace ObraTo.UserControls
         /// </summary>
         public bool LoadIndexes()
         {
-            // The fields are fetched on a worker thread: under Mono, a WCF call made on the UI
-            // thread can wait on work it posts back to that same thread, and never return.
-            var response = Task.Run(() => _indexSearchServices.GetIndexFields()).Result;
+            // Under Mono, a WCF call made with the UI thread's synchronization context can wait on
+            // work it posts back to that same blocked thread, so the fields are fetched without it.
+            var uiContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            SuccessResponse<List<IndexField>> response;
+            try
+            {
+                response = _indexSearchServices.GetIndexFields();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(uiContext);
+            }
             if (!response.IsSuccessful) return false;
 
             IndexFields = response.Result;
