@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ObraTo.FormControls;
 using ObraTo.NormalizedClasses;
@@ -11,11 +12,16 @@ namespace ObraTo.Tests
 {
     public sealed class IndexSearchControlTests : IDisposable
     {
-        private readonly Form _form = new Form();
-        private readonly IndexSearchControl _control = new IndexSearchControl {Dock = DockStyle.Fill};
+        private readonly Form _form;
+        private readonly IndexSearchControl _control;
 
         public IndexSearchControlTests()
         {
+            // Making a form installs a WinForms synchronization context on this pool thread; the
+            // thread's own is put back below so later work on it does not post to this one.
+            var previous = SynchronizationContext.Current;
+            _form = new Form();
+            _control = new IndexSearchControl {Dock = DockStyle.Fill};
             var services = new FakeIndexSearchServices();
             services.IndexFields.Add(new IndexField("title_sys", "Title", "varchar", false));
             services.IndexFields.Add(new IndexField("amount_sys", "Amount", "int", false));
@@ -26,6 +32,7 @@ namespace ObraTo.Tests
             Assert.True(_control.LoadIndexes());
             _form.Controls.Add(_control);
             _form.Show();
+            SynchronizationContext.SetSynchronizationContext(previous);
         }
 
         public void Dispose() => _form.Dispose();

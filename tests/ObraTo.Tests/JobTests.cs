@@ -34,10 +34,24 @@ namespace ObraTo.Tests
 
         private static readonly TestThreadContext Context = new TestThreadContext();
 
-        public void Dispose()
+        public void Dispose() => _service.Dispose();
+
+        /// <summary>
+        /// Runs a test's steps and then closes its windows and gives the thread back its own
+        /// synchronization context, so no later work on this pool thread posts to the test's.
+        /// </summary>
+        private static void AsUser(Action steps)
         {
-            foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
-            _service.Dispose();
+            var previous = SynchronizationContext.Current;
+            try
+            {
+                steps();
+            }
+            finally
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
         }
 
         private static T Find<T>(Control parent, string name) where T : Control =>
@@ -102,126 +116,150 @@ namespace ObraTo.Tests
         [Fact]
         public void StartShowsTheMainWindowAndWritesTheLog()
         {
-            var form = StartForm();
+            AsUser(() =>
+            {
+                var form = StartForm();
 
-            Assert.Equal("JaldaLin Archive Utility", form.Text);
-            Assert.Contains("Program started on", Messages(form));
-            var logFile = Path.Combine(new UserSettingsServices().ConfigFolder, "logs", "log.txt");
-            Assert.True(File.Exists(logFile));
+                Assert.Equal("JaldaLin Archive Utility", form.Text);
+                Assert.Contains("Program started on", Messages(form));
+                var logFile = Path.Combine(new UserSettingsServices().ConfigFolder, "logs", "log.txt");
+                Assert.True(File.Exists(logFile));
+            });
         }
 
         [Fact]
         public void ConnectLoadsTheIndexFieldsAndSavesTheDetails()
         {
-            var form = StartAndConnect(savePassword: true);
+            AsUser(() =>
+            {
+                var form = StartAndConnect(savePassword: true);
 
-            Assert.Equal("Department", Row<StructuredIndexSearchControl>(form, "Department").IndexField.DisplayName);
-            var settings = new UserSettingsServices().UserSettings;
-            Assert.Equal(_service.Url, settings.SiteName);
-            Assert.NotEqual("secret", settings.PasswordEncrypted);
-            form.Dispose();
+                Assert.Equal("Department", Row<StructuredIndexSearchControl>(form, "Department").IndexField.DisplayName);
+                var settings = new UserSettingsServices().UserSettings;
+                Assert.Equal(_service.Url, settings.SiteName);
+                Assert.NotEqual("secret", settings.PasswordEncrypted);
+                form.Dispose();
 
-            var next = StartForm();
-            Assert.Equal("secret", Find<TextBox>(next, "txtPassword").Text);
+                var next = StartForm();
+                Assert.Equal("secret", Find<TextBox>(next, "txtPassword").Text);
 
-            // Editing a field after connecting disables search again.
-            next.Dispose();
-            form = StartAndConnect();
-            Find<TextBox>(form, "txtUsername").Text = "someone else";
-            Assert.False(Find<SearchMethodsTabPanel>(form, "searchMethodsTabPanel").Enabled);
-            Assert.Equal(string.Empty, new UserSettingsServices().UserSettings.PasswordEncrypted);
+                // Editing a field after connecting disables search again.
+                next.Dispose();
+                form = StartAndConnect();
+                Find<TextBox>(form, "txtUsername").Text = "someone else";
+                Assert.False(Find<SearchMethodsTabPanel>(form, "searchMethodsTabPanel").Enabled);
+                Assert.Equal(string.Empty, new UserSettingsServices().UserSettings.PasswordEncrypted);
+            });
         }
 
         [Fact]
         public void ConnectToAnAddressWhereNothingListensReportsWhy()
         {
-            var form = StartForm();
-            Find<TextBox>(form, "txtSiteName").Text = "http://127.0.0.1:9/";
-            Find<Button>(form, "btnConnect").PerformClick();
+            AsUser(() =>
+            {
+                var form = StartForm();
+                Find<TextBox>(form, "txtSiteName").Text = "http://127.0.0.1:9/";
+                Find<Button>(form, "btnConnect").PerformClick();
 
-            WaitFor(() => Messages(form).Contains("Connection FAILED"));
-            Assert.False(Find<SearchMethodsTabPanel>(form, "searchMethodsTabPanel").Enabled);
+                WaitFor(() => Messages(form).Contains("Connection FAILED"));
+                Assert.False(Find<SearchMethodsTabPanel>(form, "searchMethodsTabPanel").Enabled);
+            });
         }
 
         [Fact]
         public void IndexSearchFindsTheMatchingDocumentsInSortOrder()
         {
-            var form = StartAndConnect();
+            AsUser(() =>
+            {
+                var form = StartAndConnect();
 
-            Assert.Equal(new[] {1003, 1001}, SearchAcme(form));
-            Assert.Contains("A total of 2 document records were retrieved", Messages(form));
+                Assert.Equal(new[] {1003, 1001}, SearchAcme(form));
+                Assert.Contains("A total of 2 document records were retrieved", Messages(form));
+            });
         }
 
         [Fact]
         public void ReferenceFileSearchFetchesEachListedDocument()
         {
-            var form = StartAndConnect();
-            using (var folder = new TempFolder())
+            AsUser(() =>
             {
-                File.WriteAllText(folder.File("ids.txt"), "Name\tDoc ID\nx\t1004\ny\t1002\n");
-                var panel = Find<SearchMethodsTabPanel>(form, "searchMethodsTabPanel");
-                Find<TabControl>(panel, "tabControl").SelectedTab = Find<TabPage>(panel, "tabReferenceFile");
-                Find<TextBox>(form, "txtReferenceFileValue").Text = folder.File("ids.txt");
-                Find<CheckBox>(form, "chkHasHeaderRow").Checked = true;
+                var form = StartAndConnect();
+                using (var folder = new TempFolder())
+                {
+                    File.WriteAllText(folder.File("ids.txt"), "Name\tDoc ID\nx\t1004\ny\t1002\n");
+                    var panel = Find<SearchMethodsTabPanel>(form, "searchMethodsTabPanel");
+                    Find<TabControl>(panel, "tabControl").SelectedTab = Find<TabPage>(panel, "tabReferenceFile");
+                    Find<TextBox>(form, "txtReferenceFileValue").Text = folder.File("ids.txt");
+                    Find<CheckBox>(form, "chkHasHeaderRow").Checked = true;
 
-                Assert.Equal(new[] {1004, 1002}, Search(form));
-            }
+                    Assert.Equal(new[] {1004, 1002}, Search(form));
+                }
+            });
         }
 
         [Fact]
         public void DownloadSavesTheFilesTheIndexAndTheViewer()
         {
-            var form = StartAndConnect();
-            SearchAcme(form);
-            using (var folder = new TempFolder())
+            AsUser(() =>
             {
-                Find<RadioButton>(form, "rdoDownload").Checked = true;
-                Find<TextBox>(form, "txtDownloadFolder").Text = folder.Path;
-                Find<Button>(form, "btnStart").PerformClick();
-                WaitFor(() => Directory.GetFiles(folder.Path, "ArchiveResults_*.log").Any());
+                var form = StartAndConnect();
+                SearchAcme(form);
+                using (var folder = new TempFolder())
+                {
+                    Find<RadioButton>(form, "rdoDownload").Checked = true;
+                    Find<TextBox>(form, "txtDownloadFolder").Text = folder.Path;
+                    Find<Button>(form, "btnStart").PerformClick();
+                    WaitFor(() => Directory.GetFiles(folder.Path, "ArchiveResults_*.log").Any());
 
-                Assert.Equal(File.ReadAllBytes(Path.Combine(_service.StoreFolder, "files", "invoice-5003.pdf")),
-                    File.ReadAllBytes(folder.File(Path.Combine("5003", "0000001001.pdf"))));
-                Assert.True(File.Exists(folder.File(Path.Combine("5001", "0000001003.csv"))));
-                Assert.Equal(3, File.ReadAllLines(folder.File("index.csv")).Length);
-                Assert.True(File.Exists(folder.File("ArchiveViewer.exe")));
-            }
+                    Assert.Equal(File.ReadAllBytes(Path.Combine(_service.StoreFolder, "files", "invoice-5003.pdf")),
+                        File.ReadAllBytes(folder.File(Path.Combine("5003", "0000001001.pdf"))));
+                    Assert.True(File.Exists(folder.File(Path.Combine("5001", "0000001003.csv"))));
+                    Assert.Equal(3, File.ReadAllLines(folder.File("index.csv")).Length);
+                    Assert.True(File.Exists(folder.File("ArchiveViewer.exe")));
+                }
+            });
         }
 
         [Fact]
         public void DeleteAsksWithTheCountAndDeletesOnYes()
         {
-            var form = StartAndConnect();
-            SearchAcme(form);
-            string prompt = null;
-            var timer = new System.Windows.Forms.Timer {Interval = 100};
-            timer.Tick += (_, _) =>
+            AsUser(() =>
             {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (box == null) return;
-                timer.Stop();
-                prompt = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(box) as string;
-                box.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
-            };
-            timer.Start();
+                var form = StartAndConnect();
+                SearchAcme(form);
+                string prompt = null;
+                var timer = new System.Windows.Forms.Timer {Interval = 100};
+                timer.Tick += (_, _) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box == null) return;
+                    timer.Stop();
+                    prompt = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(box) as string;
+                    box.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
+                };
+                timer.Start();
 
-            Find<RadioButton>(form, "rdoDelete").Checked = true;
-            Find<Button>(form, "btnStart").PerformClick();
-            WaitFor(() => Messages(form).Contains("A total of 2 out of 2 documents were deleted"));
+                Find<RadioButton>(form, "rdoDelete").Checked = true;
+                Find<Button>(form, "btnStart").PerformClick();
+                WaitFor(() => Messages(form).Contains("A total of 2 out of 2 documents were deleted"));
 
-            Assert.Contains("permanently delete 2 documents", prompt);
-            Assert.Empty(SearchAcme(form));
+                Assert.Contains("permanently delete 2 documents", prompt);
+                Assert.Empty(SearchAcme(form));
+            });
         }
 
         [Fact]
         public void CloseSavesTheWindowBoundsForTheNextStart()
         {
-            var form = StartForm();
-            form.DesktopBounds = new Rectangle(40, 30, 1150, 1020);
-            form.Close();
+            AsUser(() =>
+            {
+                var form = StartForm();
+                form.DesktopBounds = new Rectangle(40, 30, 1150, 1020);
+                form.Close();
 
-            Assert.Equal(new[] {40, 30, 1150, 1020}, new UserSettingsServices().UserSettings.WindowPosition);
-            Assert.Equal(new Rectangle(40, 30, 1150, 1020), StartForm().DesktopBounds);
+                Assert.Equal(new[] {40, 30, 1150, 1020}, new UserSettingsServices().UserSettings.WindowPosition);
+                Assert.Equal(new Rectangle(40, 30, 1150, 1020), StartForm().DesktopBounds);
+            });
         }
     }
 }
