@@ -77,6 +77,7 @@ namespace ObraTo.Tests
         {
             var form = new MainForm();
             form.Show();
+            // Mono puts its own context in place whenever a form is made.
             SynchronizationContext.SetSynchronizationContext(Context);
             WaitFor(() => Messages(form).Contains("Connect to JaldaLin"));
             return form;
@@ -236,6 +237,8 @@ namespace ObraTo.Tests
                     timer.Stop();
                     prompt = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(box) as string;
                     box.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
+                    // Mono put its own context in place when it made the box.
+                    SynchronizationContext.SetSynchronizationContext(Context);
                 };
                 timer.Start();
 
