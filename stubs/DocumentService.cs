@@ -156,7 +156,7 @@ namespace DocumentService
                     FieldKind.Text => text,
                     FieldKind.Number => (object)ParseDecimal(text, where),
                     FieldKind.Date => ParseDate(text, where),
-                    _ => field.Choices.ContainsKey(ParseInt(text, where)) ? ParseInt(text, where)
+                    _ => ParseInt(text, where) is var id && field.Choices.ContainsKey(id) ? id
                         : throw new FormatException($"{where}: {field.Name} has no value with id {text}"),
                 };
             }

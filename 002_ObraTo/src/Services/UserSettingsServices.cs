@@ -36,19 +36,18 @@ namespace ObraTo.Services
                 return;
             }
 
-            var settingsFilePath = Path.Combine(ConfigFolder, SettingsFileName);
-            if (!File.Exists(settingsFilePath)) return;
+            if (!File.Exists(SettingsFilePath)) return;
 
             try
             {
-                using (var stream = File.OpenRead(settingsFilePath))
+                using (var stream = File.OpenRead(SettingsFilePath))
                 {
                     UserSettings = (UserSettings)Serializer.Deserialize(stream);
                 }
             }
             catch (Exception e)
             {
-                Log.Debug($"Unable to read the settings file '{settingsFilePath}'", e);
+                Log.Debug($"Unable to read the settings file '{SettingsFilePath}'", e);
             }
         }
 
@@ -58,21 +57,22 @@ namespace ObraTo.Services
 
         public bool ConfigurationIsValid { get; }
 
+        private string SettingsFilePath => Path.Combine(ConfigFolder, SettingsFileName);
+
         public void Save()
         {
             if (!ConfigurationIsValid) return;
 
-            var settingsFilePath = Path.Combine(ConfigFolder, SettingsFileName);
             try
             {
-                using (var stream = File.Create(settingsFilePath))
+                using (var stream = File.Create(SettingsFilePath))
                 {
                     Serializer.Serialize(stream, UserSettings);
                 }
             }
             catch (Exception e)
             {
-                Log.Warn($"Unable to save the settings file '{settingsFilePath}'");
+                Log.Warn($"Unable to save the settings file '{SettingsFilePath}'");
                 Log.Debug(e);
             }
         }
