@@ -10,8 +10,6 @@ namespace ObraTo
 {
     public interface IJaldaLinApi
     {
-        bool ConnectionEstablished { get; set; }
-
         JaldaLinCredentials JaldaLinCredentials { get; }
 
         SuccessResponse InitializeJaldaLinConnection(JaldaLinCredentials credentials);

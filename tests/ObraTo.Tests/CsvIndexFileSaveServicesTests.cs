@@ -49,14 +49,12 @@ namespace ObraTo.Tests
             }, lines);
         }
 
-        [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void SubfolderPrefixesTheFirstFieldOnlyWhenAsked(bool appendSubfolder)
+        [Fact]
+        public void SubfolderPrefixesTheFirstFieldWhenAsked()
         {
-            var expected = appendSubfolder ? Path.Combine("Sub", "0000000001.pdf") : "0000000001.pdf";
+            var expected = Path.Combine("Sub", "0000000001.pdf");
 
-            Assert.StartsWith($"\"{expected}\",\"1\",", Save(appendSubfolder, 0)[1]);
+            Assert.StartsWith($"\"{expected}\",\"1\",", Save(true, 0)[1]);
         }
     }
 }

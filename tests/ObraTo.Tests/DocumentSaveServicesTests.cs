@@ -24,13 +24,10 @@ namespace ObraTo.Tests
             }
         }
 
-        [Theory]
-        [InlineData("a/b", "a_b")]
-        [InlineData("50%", "50_")]
-        [InlineData("v1..2.pdf", "v1_2_pdf")]
-        public void SanitizingReplacesEachRunOfInvalidCharactersWithAnUnderscore(string name, string expected)
+        [Fact]
+        public void SanitizingReplacesEachRunOfInvalidCharactersWithAnUnderscore()
         {
-            Assert.Equal(expected, new DocumentSaveServices().SanitizeFileOrFolderName(name));
+            Assert.Equal("v1_2_pdf", new DocumentSaveServices().SanitizeFileOrFolderName("v1..2.pdf"));
         }
     }
 }

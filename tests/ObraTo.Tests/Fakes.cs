@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Threading.Tasks;
 using ObraTo.GenericClasses;
 using ObraTo.NormalizedClasses;
@@ -19,7 +22,6 @@ namespace ObraTo.Tests
         public HashSet<int> FailingIds = new HashSet<int>();
         public Func<int, DataTable> DocumentInformation = id => null;
 
-        public bool ConnectionEstablished { get; set; } = true;
         public JaldaLinCredentials JaldaLinCredentials { get; } =
             new JaldaLinCredentials {SiteName = "http://127.0.0.1:9/", Username = "tester"};
 
@@ -47,7 +49,7 @@ namespace ObraTo.Tests
 
     internal class FakeIndexSearchServices : IIndexSearchServices
     {
-        public List<IndexField> IndexFields { get; set; } = new List<IndexField>();
+        public readonly List<IndexField> IndexFields = new List<IndexField>();
         public SuccessResponse<List<IndexField>> GetIndexFields() => new SuccessResponse<List<IndexField>>(IndexFields);
         public Task<SuccessResponse<DataTable>> PerformIndexSearchAsync(List<SearchParameter> p, IndexField orderBy) => throw new NotSupportedException();
     }
@@ -59,5 +61,39 @@ namespace ObraTo.Tests
         public TempFolder() => Directory.CreateDirectory(Path);
         public string File(string name) => System.IO.Path.Combine(Path, name);
         public void Dispose() => Directory.Delete(Path, true);
+    }
+
+    /// <summary>
+    /// The one thread that makes every form and control of the tests, as the program's UI thread
+    /// does. Mono's WindowsFormsSynchronizationContext posts to the thread that made the process's
+    /// first control, so the controls' awaits come back here, where the tests pump them with
+    /// Application.DoEvents.
+    /// </summary>
+    internal static class UiThread
+    {
+        private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+
+        static UiThread()
+        {
+            var thread = new Thread(() => { foreach (var steps in Work.GetConsumingEnumerable()) steps(); }) {IsBackground = true};
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static void Run(Action steps)
+        {
+            ExceptionDispatchInfo failure = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                Work.Add(() =>
+                {
+                    try { steps(); }
+                    catch (Exception e) { failure = ExceptionDispatchInfo.Capture(e); }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
+            failure?.Throw();
+        }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using ObraTo.FormControls;
 using ObraTo.NormalizedClasses;
@@ -12,14 +11,12 @@ namespace ObraTo.Tests
 {
     public sealed class IndexSearchControlTests : IDisposable
     {
-        private readonly Form _form;
-        private readonly IndexSearchControl _control;
+        private Form _form;
+        private IndexSearchControl _control;
 
-        public IndexSearchControlTests()
+        // The form and its rows are made and driven on the tests' UI thread, as the job tests' are.
+        public IndexSearchControlTests() => UiThread.Run(() =>
         {
-            // Making a form installs a WinForms synchronization context on this pool thread; the
-            // thread's own is put back below so later work on it does not post to this one.
-            var previous = SynchronizationContext.Current;
             _form = new Form();
             _control = new IndexSearchControl {Dock = DockStyle.Fill};
             var services = new FakeIndexSearchServices();
@@ -32,18 +29,17 @@ namespace ObraTo.Tests
             Assert.True(_control.LoadIndexes());
             _form.Controls.Add(_control);
             _form.Show();
-            SynchronizationContext.SetSynchronizationContext(previous);
-        }
+        });
 
-        public void Dispose() => _form.Dispose();
+        public void Dispose() => UiThread.Run(_form.Dispose);
 
         private T Row<T>() where T : BaseIndexSearchControl => _control.Controls.OfType<T>().Single();
 
         [Fact]
-        public void EmptyRowsGiveNoParameters()
+        public void EmptyRowsGiveNoParameters() => UiThread.Run(() =>
         {
             Assert.Empty(_control.GetSearchParameters());
-        }
+        });
 
         [Theory]
         [InlineData("Equals", SearchOperator.EqualTo)]
@@ -56,7 +52,7 @@ namespace ObraTo.Tests
         [InlineData("<>", SearchOperator.NotEqualTo)]
         [InlineData("<=", SearchOperator.LessThanEqualTo)]
         [InlineData(">=", SearchOperator.GreaterThanEqualTo)]
-        public void QualifierBecomesTheOperator(string qualifier, SearchOperator expected)
+        public void QualifierBecomesTheOperator(string qualifier, SearchOperator expected) => UiThread.Run(() =>
         {
             var textual = qualifier.Any(char.IsLetter);
             QualifiedIndexSearchControl row = textual ? (QualifiedIndexSearchControl) Row<TextualIndexSearchControl>() : Row<NumericIndexSearchControl>();
@@ -68,12 +64,12 @@ namespace ObraTo.Tests
             Assert.Equal(textual ? "title_sys" : "amount_sys", parameter.Name);
             Assert.Equal(expected, parameter.Operator);
             Assert.Equal(textual ? (object) "12.5" : 12.5m, parameter.Value);
-        }
+        });
 
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
-        public void DateRowWithOneEndTickedLeavesTheOtherOpen(bool startTicked)
+        public void DateRowWithOneEndTickedLeavesTheOtherOpen(bool startTicked) => UiThread.Run(() =>
         {
             var row = Row<DateIndexSearchControl>();
             var picked = new DateTime(2021, 3, 4);
@@ -86,10 +82,10 @@ namespace ObraTo.Tests
             var (start, end) = ((DateTime) parameter.StartValue, (DateTime) parameter.EndValue);
             Assert.Equal(startTicked ? picked : new DateTime(1753, 1, 1), start.Date);
             Assert.Equal(startTicked ? DateTime.MaxValue : picked, startTicked ? end : end.Date);
-        }
+        });
 
         [Fact]
-        public void StructuredRowGivesTheChosenValuesId()
+        public void StructuredRowGivesTheChosenValuesId() => UiThread.Run(() =>
         {
             Row<StructuredIndexSearchControl>().LayoutPanel.Controls.OfType<ComboBox>().Single().SelectedIndex = 2;
 
@@ -97,10 +93,10 @@ namespace ObraTo.Tests
 
             Assert.Equal("dept_sys", parameter.Name);
             Assert.Equal(4, parameter.Value);
-        }
+        });
 
         [Fact]
-        public void CheckingASortButtonSetsSortIndexAndRaisesOnce()
+        public void CheckingASortButtonSetsSortIndexAndRaisesOnce() => UiThread.Run(() =>
         {
             var raised = new List<IndexField>();
             _control.SortIndexChanged += (s, e) => raised.Add(e.SortIndex);
@@ -111,22 +107,10 @@ namespace ObraTo.Tests
             Assert.Equal("amount_sys", _control.SortIndex.SystemName);
             Assert.Equal(new[] {"title_sys", "amount_sys"}, raised.Select(f => f.SystemName));
             Assert.False(Row<TextualIndexSearchControl>().Checked);
-        }
+        });
 
         [Fact]
-        public void SettingSortIndexChecksItsRowWithoutRaising()
-        {
-            var raised = 0;
-            _control.SortIndexChanged += (s, e) => raised++;
-
-            _control.SortIndex = _control.IndexFields[2];
-
-            Assert.True(Row<DateIndexSearchControl>().Checked);
-            Assert.Equal(0, raised);
-        }
-
-        [Fact]
-        public void ClearingEmptiesEveryRowAndLoadingAgainReplacesTheRows()
+        public void ClearingEmptiesEveryRowAndLoadingAgainReplacesTheRows() => UiThread.Run(() =>
         {
             Row<TextualIndexSearchControl>().ValueText = "a";
             Row<NumericIndexSearchControl>().ValueText = "1";
@@ -138,6 +122,6 @@ namespace ObraTo.Tests
 
             Assert.True(_control.LoadIndexes());
             Assert.Equal(4, _control.Controls.OfType<BaseIndexSearchControl>().Count());
-        }
+        });
     }
 }

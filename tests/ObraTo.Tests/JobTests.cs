@@ -1,10 +1,9 @@
 /*
  * One test per ObraTo job, through MainForm as the program builds it, against the stand-in
  * document service from stubs/ on its sample store. Controls are found by name and driven as a
- * user would; the form's own message loop runs while a test waits.
+ * user would, on one UI thread whose messages and posted continuations run while a test waits.
  */
 using System;
-using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -21,28 +20,14 @@ namespace ObraTo.Tests
     public sealed class JobTests : IDisposable
     {
         private readonly StandInService _service = new StandInService();
-        /// <summary>
-        /// Takes the continuations that awaits in the controls post, for WaitFor to run on the
-        /// test's own thread as the message loop runs them on the UI thread.
-        /// </summary>
-        private sealed class TestThreadContext : SynchronizationContext
-        {
-            public readonly ConcurrentQueue<Action> Posted = new ConcurrentQueue<Action>();
-
-            public override void Post(SendOrPostCallback d, object state) => Posted.Enqueue(() => d(state));
-        }
-
-        private static readonly TestThreadContext Context = new TestThreadContext();
 
         public void Dispose() => _service.Dispose();
 
         /// <summary>
-        /// Runs a test's steps and then closes its windows and gives the thread back its own
-        /// synchronization context, so no later work on this pool thread posts to the test's.
+        /// Runs a test's steps on the tests' UI thread and then closes its windows.
         /// </summary>
-        private static void AsUser(Action steps)
+        private static void AsUser(Action steps) => UiThread.Run(() =>
         {
-            var previous = SynchronizationContext.Current;
             try
             {
                 steps();
@@ -50,9 +35,8 @@ namespace ObraTo.Tests
             finally
             {
                 foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
-                SynchronizationContext.SetSynchronizationContext(previous);
             }
-        }
+        });
 
         private static T Find<T>(Control parent, string name) where T : Control =>
             parent.Controls.Find(name, true).OfType<T>().First();
@@ -66,7 +50,6 @@ namespace ObraTo.Tests
                     throw new TimeoutException(string.Join(Environment.NewLine, Application.OpenForms.Cast<Form>()
                         .Select(form => $"{form.Name}: {form.Controls.Find("rtbMessages", true).FirstOrDefault()?.Text}")));
                 Application.DoEvents();
-                while (Context.Posted.TryDequeue(out var continuation)) continuation();
                 Thread.Sleep(10);
             }
         }
@@ -77,8 +60,6 @@ namespace ObraTo.Tests
         {
             var form = new MainForm();
             form.Show();
-            // Mono puts its own context in place whenever a form is made.
-            SynchronizationContext.SetSynchronizationContext(Context);
             WaitFor(() => Messages(form).Contains("Connect to JaldaLin"));
             return form;
         }
@@ -237,8 +218,6 @@ namespace ObraTo.Tests
                     timer.Stop();
                     prompt = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(box) as string;
                     box.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick();
-                    // Mono put its own context in place when it made the box.
-                    SynchronizationContext.SetSynchronizationContext(Context);
                 };
                 timer.Start();
 

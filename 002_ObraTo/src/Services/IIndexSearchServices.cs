@@ -8,8 +8,6 @@ namespace ObraTo.Services
 {
     public interface IIndexSearchServices
     {
-        List<IndexField> IndexFields { get; set; }
-
         SuccessResponse<List<IndexField>> GetIndexFields();
 
         Task<SuccessResponse<DataTable>> PerformIndexSearchAsync(List<SearchParameter> searchParameters, IndexField orderBy);

@@ -6,58 +6,22 @@
  * Editing a field after a connection raises CredentialsReset.
  */
 using System;
-using System.Drawing;
-using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using log4net;
-using ObraTo.CustomControls;
 using ObraTo.NormalizedClasses;
 using ObraTo.Services;
 
 namespace ObraTo.UserControls
 {
-    public class ConnectionControl : UserControl
+    public partial class ConnectionControl : UserControl
     {
-        private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod()?.DeclaringType?.Name);
-
-        private readonly TextBox txtSiteName = new TextBox {Dock = DockStyle.Fill, Name = "txtSiteName"};
-        private readonly TextBox txtUsername = new TextBox {Dock = DockStyle.Fill, Name = "txtUsername"};
-        private readonly TextBox txtPassword = new TextBox {Dock = DockStyle.Fill, Name = "txtPassword", UseSystemPasswordChar = true};
-        private readonly CheckBox chkSavePassword = new CheckBox {AutoSize = true, Name = "chkSavePassword", Text = "Save password"};
-        private readonly Button btnConnect = new Button {AutoSize = true, Name = "btnConnect", Text = "Connect to JaldaLin"};
-
         private ICredentialRepository _credentialRepository;
         private IApiConnectionServices _apiConnectionServices;
         private bool _connected;
 
         public ConnectionControl()
         {
-            var table = new TableLayoutPanel {AutoSize = true, Dock = DockStyle.Fill, ColumnCount = 2};
-            table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
-            table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-            AddRow(table, "JaldaLin Site:", txtSiteName);
-            AddRow(table, "User Name:", txtUsername);
-            AddRow(table, "Password:", txtPassword);
-            table.Controls.Add(chkSavePassword, 1, 3);
-            table.Controls.Add(btnConnect, 1, 4);
-
-            var blinkPanel = new BlinkPanel {AutoSize = true, Dock = DockStyle.Fill, MinimumSize = new Size(500, 0)};
-            blinkPanel.Controls.Add(table);
-            Controls.Add(blinkPanel);
-
-            txtSiteName.TextChanged += credentials_Changed;
-            txtUsername.TextChanged += credentials_Changed;
-            txtPassword.TextChanged += credentials_Changed;
-            btnConnect.Click += btnConnect_Click;
-            Load += ConnectionControl_Load;
-        }
-
-        private static void AddRow(TableLayoutPanel table, string labelText, Control field)
-        {
-            var row = table.Controls.Count / 2;
-            table.Controls.Add(new Label {AutoSize = true, Anchor = AnchorStyles.Right, Text = labelText}, 0, row);
-            table.Controls.Add(field, 1, row);
+            InitializeComponent();
         }
 
         public void InitializeInterfaces(ICredentialRepository credentialRepository, IApiConnectionServices apiConnectionServices)
@@ -66,9 +30,23 @@ namespace ObraTo.UserControls
             _apiConnectionServices = apiConnectionServices;
         }
 
-        public event EventHandler ConnectionEstablished;
+        #region Events
 
-        public event EventHandler CredentialsReset;
+        public event EventHandler<EventArgs> ConnectionEstablished;
+
+        protected virtual void OnConnectionEstablished(EventArgs e)
+        {
+            ConnectionEstablished?.Invoke(this, e);
+        }
+
+        public event EventHandler<EventArgs> CredentialsReset;
+
+        protected virtual void OnCredentialsReset(EventArgs e)
+        {
+            CredentialsReset?.Invoke(this, e);
+        }
+
+        #endregion Events
 
         private void ConnectionControl_Load(object sender, EventArgs e)
         {
@@ -85,8 +63,8 @@ namespace ObraTo.UserControls
         {
             var credentials = new JaldaLinCredentials
             {
-                SiteName = txtSiteName.Text.Trim(),
-                Username = txtUsername.Text.Trim(),
+                SiteName = txtSiteName.Text,
+                Username = txtUsername.Text,
                 Password = txtPassword.Text,
                 SavePassword = chkSavePassword.Checked
             };
@@ -100,8 +78,7 @@ namespace ObraTo.UserControls
 
             _credentialRepository.Save(credentials);
             _connected = true;
-            ConnectionEstablished?.Invoke(this, EventArgs.Empty);
-            Log.Info($"Connected to '{credentials.Endpoint}' as '{credentials.Username}'");
+            OnConnectionEstablished(EventArgs.Empty);
         }
 
         private void credentials_Changed(object sender, EventArgs e)
@@ -109,7 +86,7 @@ namespace ObraTo.UserControls
             if (!_connected) return;
 
             _connected = false;
-            CredentialsReset?.Invoke(this, EventArgs.Empty);
+            OnCredentialsReset(EventArgs.Empty);
         }
     }
 }

@@ -59,8 +59,6 @@ namespace ObraTo.UserControls
 
         public List<IndexField> IndexFields { get; private set; } = new List<IndexField>();
 
-        public event EventHandler<SortIndexChangedEventArgs> SortIndexChanged;
-
         public IndexField SortIndex
         {
             get => _sortIndex;
@@ -71,6 +69,17 @@ namespace ObraTo.UserControls
                 CheckSortRow();
             }
         }
+
+        #region Events
+
+        public event EventHandler<SortIndexChangedEventArgs> SortIndexChanged;
+
+        protected virtual void OnSortIndexChanged(SortIndexChangedEventArgs e)
+        {
+            SortIndexChanged?.Invoke(this, e);
+        }
+
+        #endregion Events
 
         /// <summary>
         /// Gets the index fields from the service and replaces the rows with one row per field.
@@ -170,7 +179,7 @@ namespace ObraTo.UserControls
             if (_settingSortIndex) return;
 
             _sortIndex = checkedRow.IndexField;
-            SortIndexChanged?.Invoke(this, new SortIndexChangedEventArgs(_sortIndex));
+            OnSortIndexChanged(new SortIndexChangedEventArgs(_sortIndex));
         }
 
         /// <summary>

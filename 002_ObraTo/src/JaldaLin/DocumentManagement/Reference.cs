@@ -457,11 +457,6 @@ namespace ObraTo.JaldaLin.DocumentManagement
         bool DeleteDocument(int documentId);
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public interface IDocumentManagementServiceChannel : ObraTo.JaldaLin.DocumentManagement.IDocumentManagementService, System.ServiceModel.IClientChannel
-    {
-    }
-    
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class DocumentManagementServiceClient : System.ServiceModel.ClientBase<ObraTo.JaldaLin.DocumentManagement.IDocumentManagementService>, ObraTo.JaldaLin.DocumentManagement.IDocumentManagementService
