@@ -79,9 +79,9 @@ namespace ArchiveViewer
                     ErrorMessage = "Invalid Index File Format";
                 }
             }
-            // Clears the filter field so the next read of FilteredDataTable returns every row of
-            // the new table.
-            _filterString = null;
+            // Clears the filter, and tells the search box and the grid, so the next read of
+            // FilteredDataTable returns every row of the new table.
+            FilterString = null;
         }
 
         public DataTable FilteredDataTable

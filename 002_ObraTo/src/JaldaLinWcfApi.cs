@@ -31,6 +31,7 @@ namespace ObraTo
         public SuccessResponse InitializeJaldaLinConnection(JaldaLinCredentials credentials)
         {
             JaldaLinCredentials = credentials;
+            ConnectionEstablished = false;
             EndpointAddress endpointAddress;
             try
             {
@@ -49,6 +50,7 @@ namespace ObraTo
                 {
                     System.Net.ServicePointManager.ServerCertificateValidationCallback += ValidateRemoteCertificate;
                 }
+                _documentManagement?.Abort();
                 _documentManagement = new DocumentManagementServiceClient();
 
                 if (_documentManagement.ClientCredentials == null) throw new InvalidCredentialException("ClientCredentials is null");
@@ -71,6 +73,7 @@ namespace ObraTo
             }
             catch (Exception e)
             {
+                _documentManagement?.Abort();
                 _documentManagement = null;
                 return LogAndReturnError($"Unable to configure a connection to {endpointAddress} using the account of '{credentials.Username}'", e);
             }

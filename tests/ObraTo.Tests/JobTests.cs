@@ -157,6 +157,17 @@ namespace ObraTo.Tests
 
                 Assert.Equal(new[] {1003, 1001}, SearchAcme(form));
                 Assert.Contains("A total of 2 document records were retrieved", Messages(form));
+
+                // A search cancelled at once, then another: only the second one completes.
+                var completed = 0;
+                Find<SearchMethodsTabPanel>(form, "searchMethodsTabPanel").SearchComplete += (_, _) => completed++;
+                Find<Button>(form, "btnSearch").PerformClick();
+                Find<Button>(form, "btnCancel").PerformClick();
+                Row<TextualIndexSearchControl>(form, "CustomerName").ValueText = "birch ltd";
+                Assert.Equal(new[] {1002, 1005}, Search(form));
+                var settling = Stopwatch.StartNew();
+                WaitFor(() => settling.ElapsedMilliseconds > 1000);
+                Assert.Equal(1, completed);
             });
         }
 

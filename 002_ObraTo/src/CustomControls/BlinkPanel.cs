@@ -11,6 +11,12 @@ namespace ObraTo.CustomControls
 {
     public partial class BlinkPanel : Panel
     {
+        /// <summary>
+        /// The color before the first blink, kept so that a blink starting while another runs
+        /// restores it rather than the tint it finds.
+        /// </summary>
+        private Color? _standardColor;
+
         public BlinkPanel()
         {
             InitializeComponent();
@@ -28,7 +34,7 @@ namespace ObraTo.CustomControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         private async void SoftBlink(Color blinkColor, short durationMs)
         {
-            var standardColor = this.BackColor;
+            var standardColor = _standardColor ??= this.BackColor;
 
             var sw = new System.Diagnostics.Stopwatch();
             sw.Start();

@@ -46,7 +46,7 @@ namespace ObraTo.FormControls
                 return;
 
             EventHandler CheckedChanges = CheckedChanged;
-            CheckedChanges(this, e);
+            CheckedChanges?.Invoke(this, e);
         }
 
         /// <summary>

@@ -38,8 +38,8 @@ namespace ObraTo.GenericClasses
         /// <summary>
         /// Builds a typed column at the old column's position, converts each value with
         /// Convert.ChangeType, then removes the original and takes over its name. Renaming only
-        /// after the removal avoids a duplicate column name. A value that cannot convert, such as
-        /// "abc" to int, throws to the caller.
+        /// after the removal avoids a duplicate column name. A null cell stays null; a value that
+        /// cannot convert, such as "abc" to int, throws to the caller.
         /// </summary>
         public static void ConvertColumnType(this DataTable dataTable, string columnName, Type newType)
         {
@@ -51,7 +51,7 @@ namespace ObraTo.GenericClasses
 
                 foreach (DataRow dataRow in dataTable.Rows)
                 {
-                    dataRow[dataColumn.ColumnName] = Convert.ChangeType(dataRow[columnName], newType);
+                    dataRow[dataColumn.ColumnName] = dataRow[columnName] is DBNull ? DBNull.Value : Convert.ChangeType(dataRow[columnName], newType);
                 }
 
                 dataTable.Columns.Remove(columnName);

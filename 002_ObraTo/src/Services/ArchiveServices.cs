@@ -110,7 +110,7 @@ namespace ObraTo.Services
             var request = (HttpWebRequest)WebRequest.Create(pingUri);
             request.AllowAutoRedirect = false;
             request.Method = "HEAD";
-            try { request.GetResponse(); }
+            try { request.GetResponse().Dispose(); }
             catch (WebException) { }
         }
 

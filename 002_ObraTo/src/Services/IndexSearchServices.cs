@@ -25,7 +25,7 @@ namespace ObraTo.Services
             _indexFields = new List<IndexField>();
         }
 
-        public List<IndexField> IndexFields { get; set; }
+        public List<IndexField> IndexFields { get => _indexFields; set => _indexFields = value; }
 
         public SuccessResponse<List<IndexField>> GetIndexFields()
         {

@@ -23,8 +23,8 @@ namespace ObraTo.UserControls
     {
         private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod()?.DeclaringType.Name);
         /// <summary>
-        /// Recreated for each search, and only the reference-file path receives its token, so
-        /// Cancel signals that path alone.
+        /// Recreated for each search, and only the reference-file path receives its token. A
+        /// search whose source was cancelled raises no event when its awaited work ends.
         /// </summary>
         private CancellationTokenSource _cancellationToken;
 
@@ -126,13 +126,15 @@ namespace ObraTo.UserControls
         {
             OnSearchInitiated(EventArgs.Empty);
 
-            // Each search gets a fresh source that replaces the previous one.
-            _cancellationToken = new CancellationTokenSource();
+            // Each search gets a fresh source that replaces the previous one; the search keeps
+            // its own, so a cancelled one is told apart from the next.
+            var cancellationTokenSource = _cancellationToken = new CancellationTokenSource();
             switch (SelectedSearchMethod)
             {
                 case SelectedSearchMethod.IndexSearch:
 
                     var successResponse = await indexSearchControl.PerformIndexSearchAsync();
+                    if (cancellationTokenSource.IsCancellationRequested) break;
 
                     // A failure raises SearchFailed with no details; only a success carries the
                     // table, the index search's parameters and the current sort index.
@@ -157,7 +159,8 @@ namespace ObraTo.UserControls
 
                 case SelectedSearchMethod.ReferenceFile:
 
-                    var successReferenceFileResponse = await referenceFileControl.ProcessReferenceFileAsync(_cancellationToken.Token);
+                    var successReferenceFileResponse = await referenceFileControl.ProcessReferenceFileAsync(cancellationTokenSource.Token);
+                    if (cancellationTokenSource.IsCancellationRequested) break;
 
                     if (!successReferenceFileResponse.IsSuccessful)
                     {

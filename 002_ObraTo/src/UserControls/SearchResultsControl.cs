@@ -65,10 +65,12 @@ namespace ObraTo.UserControls
             set
             {
                 // A null assignment is replaced by an empty table, so later reads of DataTable and
-                // the cell handler never see null.
+                // the cell handler never see null, and the totals go back to zero.
                 if (value == null)
                 {
                     _dataTable = new DataTable();
+                    TotalDocumentCount = 0;
+                    TotalFileSizeInMb = 0;
                     ClearDataGridView();
                 }
                 else
