@@ -65,13 +65,12 @@ namespace ObraTo.UserControls
             set
             {
                 // A null assignment is replaced by an empty table, so later reads of DataTable and
-                // the cell handler never see null, and the totals go back to zero.
+                // the cell handler never see null; InitializeData then clears the grid and sets the
+                // totals to zero, as for any empty table.
                 if (value == null)
                 {
                     _dataTable = new DataTable();
-                    TotalDocumentCount = 0;
-                    TotalFileSizeInMb = 0;
-                    ClearDataGridView();
+                    InitializeData();
                 }
                 else
                 {
