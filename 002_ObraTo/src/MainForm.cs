@@ -68,8 +68,7 @@ namespace ObraTo
             searchMethodsTabPanel.ReferenceFileControl.InitializeInterfaces(referenceFileServices);
             archiveControl.InitializeInterfaces(archiveServices, _userSettingsServices);
 
-            // The ReticulationQuotient setting is used as the archive throttle, in milliseconds.
-            archiveServices.ThrottleTimeInMs = Properties.Settings.Default.ReticulationQuotient;
+            archiveServices.ThrottleTimeInMs = Properties.Settings.Default.ThrottleTimeInMs;
 
             // Hook up my events
             searchMethodsTabPanel.SortIndexChanged += searchMethodsTabPanel_SortIndexChanged;

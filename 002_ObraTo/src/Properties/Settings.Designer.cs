@@ -25,9 +25,9 @@ namespace ObraTo.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("450")]
-        public int ReticulationQuotient {
+        public int ThrottleTimeInMs {
             get {
-                return ((int)(this["ReticulationQuotient"]));
+                return ((int)(this["ThrottleTimeInMs"]));
             }
         }
     }
