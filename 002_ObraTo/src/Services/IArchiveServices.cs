@@ -40,7 +40,7 @@ namespace ObraTo.Services
         /// <param name="continueOnError">if set to <c>true</c> [continue on error].</param>
         /// <param name="progress">Used to keep track of the progress and time remaining.</param>
         /// <returns></returns>
-        System.Threading.Tasks.Task<SuccessResponse<int>> ArchiveDocumentsAsync(SelectedArchiveOption selectedArchiveOption, bool continueOnError, IProgress<ProgressData> progress, CancellationToken cancellationTokenSource);
+        System.Threading.Tasks.Task<SuccessResponse<int>> ArchiveDocumentsAsync(SelectedArchiveOption selectedArchiveOption, bool continueOnError, IProgress<ProgressData> progress, CancellationToken cancellationToken);
 
         /// <summary>
         /// Gets the folder to which the documents will be downloaded.

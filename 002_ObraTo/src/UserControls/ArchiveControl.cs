@@ -45,7 +45,7 @@ namespace ObraTo.UserControls
         /// A new source is created for each run in BeginArchiveProcessing; before the first run it
         /// is null, and btnCancel_Click uses ?. so an early cancel does nothing.
         /// </summary>
-        private CancellationTokenSource _cancellationToken;
+        private CancellationTokenSource _cancellationTokenSource;
         private IndexField _sortIndex;
 
         public ArchiveControl()
@@ -98,7 +98,7 @@ namespace ObraTo.UserControls
         {
             // User wishes to cancel the processing, we cancel the token (which will in turn stop processing)
             // in the archive services class
-            _cancellationToken?.Cancel();
+            _cancellationTokenSource?.Cancel();
             btnStart.Enabled = true;
             btnCancel.Enabled = false;
         }
@@ -164,10 +164,10 @@ namespace ObraTo.UserControls
             var progress = new Progress<ProgressData>(UpdateProgress);
 
             // Create the Cancellation Token that we'll use to control the processing. This will allow user to cancel the process.
-            _cancellationToken = new CancellationTokenSource();
+            _cancellationTokenSource = new CancellationTokenSource();
             // The Progress<ProgressData> instance is created here on the UI thread, so it posts
             // UpdateProgress back to that thread's synchronization context.
-            var archiveResponse = await _archiveServices.ArchiveDocumentsAsync(selectedArchiveOption, chkContinueOnError.Checked, progress, _cancellationToken.Token);
+            var archiveResponse = await _archiveServices.ArchiveDocumentsAsync(selectedArchiveOption, chkContinueOnError.Checked, progress, _cancellationTokenSource.Token);
 
             // Download process is now finished
 
@@ -177,7 +177,7 @@ namespace ObraTo.UserControls
             // A cancelled run or a failed response raises ArchiveCancelled. Success is tested
             // separately, so a run that was cancelled but still reports success raises both
             // events.
-            if (_cancellationToken.IsCancellationRequested || !archiveResponse.IsSuccessful)
+            if (_cancellationTokenSource.IsCancellationRequested || !archiveResponse.IsSuccessful)
             {
                 OnArchiveCancelled(EventArgs.Empty);
             }

@@ -26,7 +26,7 @@ namespace ObraTo.UserControls
         /// Recreated for each search, and only the reference-file path receives its token. A
         /// search whose source was cancelled raises no event when its awaited work ends.
         /// </summary>
-        private CancellationTokenSource _cancellationToken;
+        private CancellationTokenSource _cancellationTokenSource;
 
         public SearchMethodsTabPanel()
         {
@@ -100,7 +100,7 @@ namespace ObraTo.UserControls
             btnCancel.Enabled = false;
             // Signals the token given to ProcessReferenceFileAsync; Search is re-enabled at once
             // rather than when the awaited work ends.
-            _cancellationToken?.Cancel();
+            _cancellationTokenSource?.Cancel();
             SearchCancelled?.Invoke(this, e);
         }
 
@@ -128,7 +128,7 @@ namespace ObraTo.UserControls
 
             // Each search gets a fresh source that replaces the previous one; the search keeps
             // its own, so a cancelled one is told apart from the next.
-            var cancellationTokenSource = _cancellationToken = new CancellationTokenSource();
+            var cancellationTokenSource = _cancellationTokenSource = new CancellationTokenSource();
             switch (SelectedSearchMethod)
             {
                 case SelectedSearchMethod.IndexSearch:
