@@ -1,7 +1,7 @@
 /*
  * Declares the contract for reading a reference file of documents and producing document data from
  * it. LoadUnvalidatedReferenceFileAsync takes a file path and yields a DataTable.
- * LoadAndValidateReferenceFile takes text, runs synchronously and returns an int.
+ * LoadAndValidateReferenceFile takes a file path, runs synchronously and returns an int.
  * RetrieveDocumentDataAsync yields a DataTable and reports int progress. Every operation accepts a
  * CancellationToken, and the IndexFields list is a settable property on the instance.
  */
@@ -28,11 +28,11 @@ namespace ObraTo.Services
         /// <summary>
         /// Loads the and validate reference file.
         /// </summary>
-        /// <param name="text">The text.</param>
+        /// <param name="filePath">The file path.</param>
         /// <param name="hasHeaderRow">if set to <c>true</c> [has header row].</param>
         /// <param name="continueOnError">if set to <c>true</c> [continue on error].</param>
         /// <returns></returns>
-        int LoadAndValidateReferenceFile(string text, bool hasHeaderRow, bool continueOnError, CancellationToken cancellationToken);
+        int LoadAndValidateReferenceFile(string filePath, bool hasHeaderRow, bool continueOnError, CancellationToken cancellationToken);
 
         /// <summary>
         /// Gets or sets the index fields.
