@@ -51,10 +51,10 @@ namespace ObraTo.Services
         string DownloadFolder { get; }
 
         /// <summary>
-        /// Gets the total size of the file for the reference file.
+        /// Gets the total size of the documents to archive.
         /// </summary>
         /// <value>
-        /// The size of the reference file in MB.
+        /// The size of the documents to archive in MB.
         /// </value>
         decimal TotalFileSizeToArchiveInMb { get; }
 
