@@ -29,11 +29,11 @@ namespace ObraTo.NormalizedClasses
             StructuredIndexValues = new List<StructuredIndexValue>();
         }
 
-        public IndexField(string systemName, string displayName, string dataType, bool isStructuredIndex)
+        public IndexField(string systemName, string displayName, string sqlDataType, bool isStructuredIndex)
         {
             SystemName = systemName;
             DisplayName = displayName;
-            SqlDataType = dataType;
+            SqlDataType = sqlDataType;
             _dataType = null;
             Value = string.Empty;
             IsStructuredIndex = isStructuredIndex;

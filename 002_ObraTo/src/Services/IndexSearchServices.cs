@@ -89,11 +89,11 @@ namespace ObraTo.Services
         }
 
         private void AddIndexFieldIfNotAlreadyExists(string systemName, string displayName,
-            string dataType, bool isStructuredIndexValue)
+            string sqlDataType, bool isStructuredIndex)
         {
             if (_indexFields.All(x => x.SystemName != systemName))
             {
-                _indexFields.Add(new IndexField(systemName, displayName, dataType, isStructuredIndexValue));
+                _indexFields.Add(new IndexField(systemName, displayName, sqlDataType, isStructuredIndex));
             }
         }
 
