@@ -58,9 +58,8 @@ namespace ObraTo.CustomControls
                 var r = (short)(Math.Round((standardColor.R - blinkColor.R) * per)) + blinkColor.R;
                 var g = (short)(Math.Round((standardColor.G - blinkColor.G) * per)) + blinkColor.G;
                 var b = (short)(Math.Round((standardColor.B - blinkColor.B) * per)) + blinkColor.B;
-                Color c = Color.FromArgb(r, g, b);
 
-                this.BackColor = c;
+                this.BackColor = Color.FromArgb(r, g, b);
             }
 
             sw.Stop();

@@ -45,8 +45,7 @@ namespace ObraTo.FormControls
             if(!rdoSort.Checked)
                 return;
 
-            EventHandler CheckedChanges = CheckedChanged;
-            CheckedChanges?.Invoke(this, e);
+            CheckedChanged?.Invoke(this, e);
         }
 
         /// <summary>

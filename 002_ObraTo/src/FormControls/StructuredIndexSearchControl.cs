@@ -68,8 +68,7 @@ namespace ObraTo.FormControls
                 // Returns a new object built from the selected Id and the displayed text, not the
                 // array element itself. It needs a selected item, since SelectedValue is unboxed
                 // to int.
-                StructuredIndexValue resultIndexValue = new StructuredIndexValue((int) _indexValuesComboBox.SelectedValue,_indexValuesComboBox.Text);
-                return resultIndexValue;
+                return new StructuredIndexValue((int) _indexValuesComboBox.SelectedValue,_indexValuesComboBox.Text);
             }
         }
     }

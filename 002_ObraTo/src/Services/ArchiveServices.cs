@@ -154,8 +154,7 @@ namespace ObraTo.Services
                         // With continueOnError false, no earlier failure can have been counted, so
                         // rowNumber equals the number of successes; a failure on the fourth record
                         // returns 3.
-                        var response = new SuccessResponse<int>(rowNumber) {IsSuccessful = false};
-                        return response;
+                        return new SuccessResponse<int>(rowNumber) {IsSuccessful = false};
                     }
                 }
 
@@ -167,8 +166,7 @@ namespace ObraTo.Services
 
                     // Records that failed but were skipped under continueOnError are subtracted,
                     // so 10 processed with 2 failures returns 8.
-                    var response = new SuccessResponse<int>(rowNumber - errorCounter) {IsSuccessful = false};
-                    return response;
+                    return new SuccessResponse<int>(rowNumber - errorCounter) {IsSuccessful = false};
                 }
             }
 
@@ -247,10 +245,8 @@ namespace ObraTo.Services
 
         private string GetSanitizedSubfolderNameIfRequired(int rowNumber)
         {
-            var subfolderName = string.Empty;
-
             // if a Subfolder Index is set, get its generic data type
-            if (SubfolderIndex == null) return subfolderName;
+            if (SubfolderIndex == null) return string.Empty;
 
             // special handling of the generic data type to ensure we have a valid folder name to create
             var subfolderIndexValue = GetColumnValueAtRow(rowNumber, SubfolderIndex.SystemName, string.Empty);
@@ -291,8 +287,7 @@ namespace ObraTo.Services
 
             // Index values may contain characters that are not allowed in paths, so every result
             // goes through the save service's sanitizing before use.
-            subfolderName = _documentSaveServices.SanitizeFileOrFolderName(subfolderIndexValue);
-            return subfolderName;
+            return _documentSaveServices.SanitizeFileOrFolderName(subfolderIndexValue);
         }
 
         private string GetColumnValueAtRow(int rowNumber, string columnName, string valueIfNull)

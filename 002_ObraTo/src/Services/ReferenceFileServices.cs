@@ -223,7 +223,7 @@ namespace ObraTo.Services
 
             var dataTable = new DataTable();
             Log.Info("Retrieving document data for reference file records...");
-            var dataTableResponse = await Task.Run(() =>
+            return await Task.Run(() =>
             {
                 var index = 0;
                 foreach (var documentId in _documentIds)
@@ -261,8 +261,6 @@ namespace ObraTo.Services
 
                 return new SuccessResponse<DataTable>(dataTable);
             }, cancellationToken);
-
-            return dataTableResponse;
         }
 
         /// <summary>
