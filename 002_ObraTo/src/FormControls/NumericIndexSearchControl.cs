@@ -77,7 +77,7 @@ namespace ObraTo.FormControls
                 e.Handled = true;
                 return;
             }
-            if (e.KeyChar == 0x8)
+            if (e.KeyChar == (char)Keys.Back)
             // This is the backspace character. We have to allow that!
             {
                 return;
