@@ -189,7 +189,6 @@ namespace ObraTo
 
             tabControl.SelectedTab = tabMessages;
             rtbMessages.Text = string.Empty;
-            tabControl.SelectedTab = tabMessages;
 
             Log.Info($@"Web service credentials have been changed. " +
                      @"Clearing out index and document data.");
