@@ -291,7 +291,7 @@ namespace ObraTo.UserControls
         /// <summary>
         /// Callback method used to update the UI components while the archive service is running.
         /// Since the archive service is an async process running on a separate thread, we need
-        /// to maket sure the controls are refreshed on the correct thread using the .Invoke() method
+        /// to make sure the controls are refreshed on the correct thread using the .Invoke() method
         /// on the container control.
         /// </summary>
         /// <param name="value"></param>
