@@ -107,7 +107,7 @@ namespace ObraTo
 	    }
 		
 		/// <summary>
-		/// Creates an empty DataTable with columns based upon the densified IndexFields collection.
+		/// Creates an empty DataTable with columns based upon the normalized IndexFields collection.
 		/// </summary>
 	    public static DataTable CreateEmptyDataTable(List<IndexField> indexFields)
 	    {
