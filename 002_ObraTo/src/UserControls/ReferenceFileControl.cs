@@ -161,9 +161,7 @@ namespace ObraTo.UserControls
             // path unchanged.
             openFileDialog.Filter = "Reference Files|*.csv;*.txt";
             openFileDialog.Multiselect = false;
-            var open = openFileDialog.ShowDialog();
-
-            if (open == DialogResult.OK) txtReferenceFileValue.Text = openFileDialog.FileName;
+            if (openFileDialog.ShowDialog() == DialogResult.OK) txtReferenceFileValue.Text = openFileDialog.FileName;
         }
 
         #region Events
