@@ -67,16 +67,8 @@ namespace ObraTo.UserControls
                 // A null assignment is replaced by an empty table, so later reads of DataTable and
                 // the cell handler never see null; InitializeData then clears the grid and sets the
                 // totals to zero, as for any empty table.
-                if (value == null)
-                {
-                    _dataTable = new DataTable();
-                    InitializeData();
-                }
-                else
-                {
-                    _dataTable = value;
-                    InitializeData();
-                }
+                _dataTable = value ?? new DataTable();
+                InitializeData();
             }
         }
 
